@@ -1,0 +1,8 @@
+namespace ZALVOVEX.Util.Services
+{
+    public interface INetworkConnection
+    {
+        bool IsConnected { get; }
+        void CheckNetworkConnection();
+    }
+}

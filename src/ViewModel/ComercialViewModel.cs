@@ -1,0 +1,6 @@
+namespace ZALVOVEX.ViewModel
+{
+    public class ComercialViewModel
+    {
+    }
+}
