@@ -46,7 +46,7 @@ namespace Host
             {
                 Protegido(acao);
                 AteOcioso();
-                Tela();
+                Protegido(Tela);
                 var texto = saida.ToString();
                 saida.Clear();
                 return texto;
@@ -237,7 +237,7 @@ namespace Host
         public string GetHash(string input) => throw new NotImplementedException();
         public string GetMD5Hash(string input) => throw new NotImplementedException();
         public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => throw new NotImplementedException();
-        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotImplementedException();
+        public IIsolatedStorageFile GetUserStoreForApplication() => new Armazenamento();
         public void StartTimer(TimeSpan interval, Func<bool> callback) => throw new NotImplementedException();
         public void QuitApplication() => throw new NotImplementedException();
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => throw new NotImplementedException();
@@ -259,6 +259,18 @@ namespace Host
             protected override void EnableTimer() => Ativo = true;
             protected override void DisableTimer() => Ativo = false;
             public void Passo() => SendSignals(16);
+        }
+
+        /// <summary>The image cache's folder, which UriImageSource makes sure of; no image is loaded here.</summary>
+        class Armazenamento : IIsolatedStorageFile
+        {
+            readonly string raiz = Path.Combine(Path.GetTempPath(), "zalvovex-host");
+            public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Path.Combine(raiz, path)));
+            public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Path.Combine(raiz, path)));
+            public Task<bool> GetFileExistsAsync(string path) => throw new NotImplementedException();
+            public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => throw new NotImplementedException();
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => throw new NotImplementedException();
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) => throw new NotImplementedException();
         }
 
         class RecursosDoSistema : ISystemResourcesProvider
