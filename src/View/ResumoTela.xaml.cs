@@ -19,13 +19,14 @@ namespace ZALVOVEX.View
         {
             InitializeComponent();
             this.Title = Translate.Menu_Tec.ToUpper();
-            CarregaTela();
             SoliciteDescarga.Text = Translate.Resumo_SoiciteDes;
             Descarga.Text = Translate.Contrato_Descarga.ToUpper();
             SelecionarContrato.Text = Translate.Contrato_Selecao;
             InformacaoContrato.Text = Translate.InfTec_InfCont;
             InformacaoUnidade.Text = Translate.InfTec_InfUnit;
             InformacaoParaContato.Text = Translate.InfTec_ParaContato;
+            // Last, so that the status message it may put in InformacaoContrato stays.
+            CarregaTela();
         }
 
         private void CarregaTela()
