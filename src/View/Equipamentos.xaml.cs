@@ -49,14 +49,14 @@ namespace ZALVOVEX.View
 
         protected override bool OnBackButtonPressed()
         {
-            // Only the top-level list (id 0) swaps in the login page; returning true always
-            // cancels the default back navigation, so sub-lists do not pop here.
+            // Only the top-level list (id 0) swaps in the login page and cancels the default back
+            // navigation; a sub-list leaves it to the default, which pops it.
             if (idPage == 0)
             {
                 Application.Current.MainPage = new Login();
             }
 
-            return true;
+            return idPage == 0 || base.OnBackButtonPressed();
         }
     }
 }

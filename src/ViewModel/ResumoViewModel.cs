@@ -49,8 +49,8 @@ namespace ZALVOVEX.ViewModel
 
         public Contrato Contrato(string pNumero)
         {
-            // Returns null when no contract has that number; throws if contratos is still null.
-            return contratos.Find(p => p.Numero == pNumero);
+            // Returns null when no contract has that number or no list has been loaded.
+            return contratos?.Find(p => p.Numero == pNumero);
         }
 
         public async Task BuscaContratos()

@@ -32,6 +32,9 @@ namespace ZALVOVEX.ViewModel
         /// </summary>
         public async Task<bool> ValidaCredencial(string user, string senha)
         {
+            // Each attempt starts afresh, so an earlier attempt's result or offline state doesn't stay.
+            valido = false;
+            this.isConected = true;
             DependencyService.Get<INetworkConnection>().CheckNetworkConnection();
             if (!DependencyService.Get<INetworkConnection>().IsConnected)
             {
@@ -57,7 +60,7 @@ namespace ZALVOVEX.ViewModel
 
                 var result = await client.GetAsync(url);
 
-                // Only 200 is accepted; any other 2xx status leaves valido unchanged.
+                // Only 200 is accepted; any other status leaves valido false.
                 if (result.IsSuccessStatusCode && result.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     var xdoc = XDocument.Load(await result.Content.ReadAsStreamAsync());
@@ -133,16 +136,17 @@ namespace ZALVOVEX.ViewModel
                 };
 
                 HttpResponseMessage response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
                 resultado = await response.Content.ReadAsStringAsync();
                 // Keeps the value of the first JSON property: the text after the first colon and
                 // before the first comma, with quotes removed. Example: {"access_token":"abc",...}
-                // gives abc. If the split throws, the raw body already stored in resultado is
-                // returned.
+                // gives abc. A refused request, or a body that doesn't split that way, returns "".
                 resultado = resultado.Split(',')[0].Split(':')[1].Replace("\"", "");
             }
             catch (Exception erro)
             {
                 string s = erro.Message;
+                resultado = "";
             }
 
             return resultado;

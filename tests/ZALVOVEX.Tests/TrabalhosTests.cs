@@ -72,13 +72,31 @@ namespace ZALVOVEX.Tests
         }
 
         [Fact]
-        public void Login_SenhaErradaOuCampoVazioMostraAvisoEFicaNoLogin()
+        public async Task Login_SenhaErradaOuCampoVazioMostraAvisoEFicaNoLogin()
         {
             Assert.Contains(Translate.UsuarioVM_LoginIncorreto, Entra("ana@cliente.example", "errada"));
             Assert.IsType<Login>(Application.Current.MainPage);
 
             Assert.Contains(Translate.UsuarioVM_ValorVazio, Entra("ana@cliente.example", ""));
             Assert.IsType<Login>(Application.Current.MainPage);
+
+            // A later attempt on the same view model keeps neither an earlier success nor offline.
+            var uVM = new UsuarioViewModel();
+            await uVM.ValidaCredencial("ana@cliente.example", "ana123");
+            await uVM.ValidaCredencial("ana@cliente.example", "errada");
+            Assert.False(uVM.Valido());
+            DependencyService.Register<INetworkConnection, SemRede>();
+            try
+            {
+                await uVM.ValidaCredencial("ana@cliente.example", "ana123");
+            }
+            finally
+            {
+                DependencyService.Register<INetworkConnection, NetworkConnection>();
+            }
+            await uVM.ValidaCredencial("ana@cliente.example", "ana123");
+            Assert.True(uVM.Valido());
+            Assert.Equal("", uVM.msg);
         }
 
         [Fact]
@@ -190,6 +208,16 @@ namespace ZALVOVEX.Tests
 
             var descarga = Emails(() => { plataforma.Executa("tap Descarga"); plataforma.Executa("answer yes"); });
             Assert.Contains("To: rio@empresa.example", Assert.Single(descarga));
+
+            // The service refuses the contracts' request: the unloading request sends nothing and doesn't fail.
+            Entra("ana@cliente.example", "ana123");
+            UsuarioViewModel.usuarioAtual.Senha = "errada";
+            Assert.Empty(Emails(() =>
+            {
+                plataforma.Executa("menu 2");
+                plataforma.Executa("tap Descarga");
+                Assert.DoesNotContain("error:", plataforma.Executa("answer yes"));
+            }));
         }
 
         [Fact]
@@ -232,6 +260,9 @@ namespace ZALVOVEX.Tests
 
             Assert.Contains("1234-RIO | Contrato Aprovado", pagina);
             Assert.Contains("3456-CWB", pagina);
+
+            UsuarioViewModel.usuarioAtual.Senha = "errada";
+            Assert.Equal("", await uVM.PegaToken());
         }
 
         [Fact]
