@@ -54,9 +54,10 @@ namespace ZALVOVEX.View
             if (idPage == 0)
             {
                 Application.Current.MainPage = new Login();
+                return true;
             }
 
-            return idPage == 0 || base.OnBackButtonPressed();
+            return base.OnBackButtonPressed();
         }
     }
 }
