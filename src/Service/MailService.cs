@@ -69,10 +69,9 @@ namespace ZALVOVEX.Service
                 mensagem = new MailMessage(de, para, assunto, corpo);
                 Enviar = true;
             }
-            catch (Exception erro)
+            catch (Exception)
             {
                 // An address that is not an e-mail leaves Enviar false.
-                string s = erro.Message;
             }
         }
 
@@ -89,9 +88,8 @@ namespace ZALVOVEX.Service
                 using (var client = new SmtpClient("smtp.empresa.example", 25))
                     client.Send(mensagem);
             }
-            catch (Exception erro)
+            catch (Exception)
             {
-                string s = erro.Message;
             }
         }
     }

@@ -50,9 +50,8 @@ namespace ZALVOVEX.View
                 // screen unfilled.
                 ContratoPicker.SelectedIndex = 0;
             }
-            catch (Exception erro)
+            catch (Exception)
             {
-                string teste = erro.Message;
             }
         }
 

@@ -39,9 +39,8 @@ namespace ZALVOVEX.ViewModel
                     });
                 }
             }
-            catch (Exception erro)
+            catch (Exception)
             {
-                string s = erro.Message;
             }
         }
 

@@ -31,14 +31,12 @@ namespace ZALVOVEX.ViewModel
             // with no Proposta elements.
             if (contratos == null)
             {
-                returnContrato = new List<string>() { Translate.Offline_Error };
-                return returnContrato;
+                return new List<string>() { Translate.Offline_Error };
             }
 
             if (contratos.Count == 0)
             {
-                returnContrato = new List<string>() { Translate.Contrato_NaoHa };
-                return returnContrato;
+                return new List<string>() { Translate.Contrato_NaoHa };
             }
 
             foreach (var contrato in contratos)
@@ -128,11 +126,10 @@ namespace ZALVOVEX.ViewModel
                     }
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 // Any exception ends the load silently, with contratos either null or holding only
                 // the items parsed so far.
-                var var = e.Message;
             }
         }
     }

@@ -253,9 +253,7 @@ namespace ZALVOVEX.ViewModel
 
             // Distinct keeps the first occurrence and its order. It only matters if two branches
             // ever share a Nome.
-            unidadeNomes = unidadeNomes.Distinct().ToList();
-
-            return unidadeNomes;
+            return unidadeNomes.Distinct().ToList();
         }
 
         public List<string> UnidadesNomesListaContatos()
@@ -270,9 +268,7 @@ namespace ZALVOVEX.ViewModel
                     unidadeNomes.Add(u.Nome);
             }
 
-            unidadeNomes = unidadeNomes.Distinct().ToList();
-
-            return unidadeNomes;
+            return unidadeNomes.Distinct().ToList();
         }
     }
 }

@@ -41,7 +41,6 @@ namespace ZALVOVEX.ViewModel
                 this.isConected = false;
                 return false;
             }
-            HttpClient httpClient = new HttpClient();
             try
             {
                 // Must be assigned before the client below is built, because Cabecalho reads Login
@@ -72,9 +71,8 @@ namespace ZALVOVEX.ViewModel
                     valido = true;
                 }
             }
-            catch (Exception erro)
+            catch (Exception)
             {
-                string s = erro.Message;
                 valido = false;
             }
 
@@ -103,9 +101,7 @@ namespace ZALVOVEX.ViewModel
             string sCredenciais = string.Format("{0}:{1}", user, psw);
             // Example: "ana:1" becomes "YW5hOjE=". The bytes are converted to ISO-8859-1 first, so
             // characters outside Latin-1 are replaced before encoding.
-            string s = Convert.ToBase64String(Encoding.Convert(Encoding.UTF8, Encoding.GetEncoding("iso-8859-1"), Encoding.UTF8.GetBytes(sCredenciais)));
-
-            return s;
+            return Convert.ToBase64String(Encoding.Convert(Encoding.UTF8, Encoding.GetEncoding("iso-8859-1"), Encoding.UTF8.GetBytes(sCredenciais)));
         }
 
         public string pegaAuth()
@@ -143,9 +139,8 @@ namespace ZALVOVEX.ViewModel
                 // gives abc. A refused request, or a body that doesn't split that way, returns "".
                 resultado = resultado.Split(',')[0].Split(':')[1].Replace("\"", "");
             }
-            catch (Exception erro)
+            catch (Exception)
             {
-                string s = erro.Message;
                 resultado = "";
             }
 
@@ -173,9 +168,8 @@ namespace ZALVOVEX.ViewModel
                 HttpResponseMessage response = await httpClient.SendAsync(request);
                 resultado = await response.Content.ReadAsStringAsync();
             }
-            catch (Exception erro)
+            catch (Exception)
             {
-                string s = erro.Message;
             }
 
             return resultado;
