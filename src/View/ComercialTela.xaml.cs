@@ -22,7 +22,7 @@ namespace ZALVOVEX.View
             Email.Placeholder = Translate.Email;
             // Null-conditional leaves the field empty when no user is signed in.
             Email.Text = UsuarioViewModel.usuarioAtual?.Login;
-            Enviar.Text = @Translate.Enviar_Email.ToUpper();
+            Enviar.Text = Translate.Enviar_Email.ToUpper();
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace ZALVOVEX.View
         private void Cotacao(object sender, EventArgs e)
         {
             // PushAsync only works when this page sits inside a NavigationPage.
-            this.Navigation.PushAsync((new BaseWeb("https://cotacao.example/faca-uma-cotacao/")));
+            this.Navigation.PushAsync(new BaseWeb("https://cotacao.example/faca-uma-cotacao/"));
         }
     }
 }

@@ -74,7 +74,7 @@ namespace ZALVOVEX.ViewModel
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", UsuarioViewModel.Cabecalho());
 
                 var response = await client.GetAsync(resourceUrl);
-                if (response.IsSuccessStatusCode && ((int)(response.StatusCode) == 200))
+                if (response.IsSuccessStatusCode && response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     var xmlData = await response.Content.ReadAsStreamAsync();
                     var doc = XDocument.Load(xmlData);
